@@ -1,15 +1,11 @@
 using IGCSClient.Classes;
 using IGCSClient.GameSpecific.Classes;
 using IGCSClient.GameSpecific.FeaturesPerGame;
-using ModernWpf.Controls;
 using System;
-using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 
 namespace IGCSClient.GameSpecific.Controls {
     /// <summary>
