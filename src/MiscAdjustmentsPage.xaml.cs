@@ -118,7 +118,7 @@ namespace IGCSClient.GameSpecific.Controls {
                 return;
             }
 
-            this._gameSpeedInput.Value += (ConstantsEnums.GameSpeedIncreaseDecreaseDelta);
+            this._gameSpeedInput.Value += ConstantsEnums.GameSpeedIncreaseDecreaseDelta;
 
         }
 
@@ -128,7 +128,7 @@ namespace IGCSClient.GameSpecific.Controls {
                 return;
             }
 
-            this._gameSpeedInput.Value -= (ConstantsEnums.GameSpeedIncreaseDecreaseDelta);
+            this._gameSpeedInput.Value -= ConstantsEnums.GameSpeedIncreaseDecreaseDelta;
 
         }
 
